@@ -28,7 +28,7 @@ public class LevelsScript : MonoBehaviour {
 	{
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			Application.LoadLevel("MenuScene");
+			Application.LoadLevel("MainMenu");
 		}		
 
 		
