@@ -182,7 +182,7 @@ public static class Host
 		water.Fire2 = Fire("Fire2", "DestroyFire2");
 	}
 
-	static RuntimeAnimatorController Anim(string name) { return new RuntimeAnimatorController { name = name }; }
+	public static RuntimeAnimatorController Anim(string name) { return new RuntimeAnimatorController { name = name }; }
 
 	static GameObject Fire(string name, string tag)
 	{

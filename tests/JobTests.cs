@@ -37,7 +37,6 @@ public class JobTests
 		o.SetActive(active);
 		return o;
 	}
-	static RuntimeAnimatorController Anim(string name) { return new RuntimeAnimatorController { name = name }; }
 
 	[Fact]
 	public void MenuAsksForAdsAndPlaysOpensStoreAndQuits()
@@ -234,13 +233,13 @@ public class JobTests
 		var walker = new GameObject("Walker");
 		var move = walker.AddComponent<PlayerMove1>();
 		move.player1 = walker.AddComponent<Animator>();
-		move.Walk = Anim("Walk");
-		move.FireStand = Anim("FireStand");
+		move.Walk = Host.Anim("Walk");
+		move.FireStand = Host.Anim("FireStand");
 		var sprayer = new GameObject("Sprayer");
 		var gas = sprayer.AddComponent<PlayerGas>();
 		gas.player1 = sprayer.AddComponent<Animator>();
-		gas.FireWalk = Anim("FireWalk");
-		gas.Fireidle = Anim("Fireidle");
+		gas.FireWalk = Host.Anim("FireWalk");
+		gas.Fireidle = Host.Anim("Fireidle");
 		var truck = new GameObject("Truck").AddComponent<MainPMove>();
 		var plane = new GameObject("Plane").AddComponent<Rigidbody>();
 		plane.gameObject.AddComponent<PlayerPlaneSpeed>();
@@ -313,7 +312,7 @@ public class JobTests
 		dynamic p = o.AddComponent<T>();
 		p.targit = bus.transform;
 		p.anim = o.AddComponent<Animator>();
-		p.Walk = Anim("Walk");
+		p.Walk = Host.Anim("Walk");
 		p.playerbus = bus;
 		p.Passenger = o;
 		p.buscol = stop;
