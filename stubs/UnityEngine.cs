@@ -247,8 +247,9 @@ namespace UnityEngine
 			{
 				float low = box.position[i] - box.localScale[i] / 2, high = low + box.localScale[i], o = ray.origin[i], d = ray.direction[i];
 				if (d == 0) { if (o < low || o > high) return false; continue; }
-				near = Math.Max(near, Math.Min((low - o) / d, (high - o) / d));
-				far = Math.Min(far, Math.Max((low - o) / d, (high - o) / d));
+				float toLow = (low - o) / d, toHigh = (high - o) / d;
+				near = Math.Max(near, Math.Min(toLow, toHigh));
+				far = Math.Min(far, Math.Max(toLow, toHigh));
 			}
 			return near <= far;
 		}
