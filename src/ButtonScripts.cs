@@ -32,6 +32,7 @@ public class ButtonScripts : MonoBehaviour
 
 		isParent = false;
 		NullisParent = false;
+		IsBtnClicked = false;
 	}
 	
 	void Update ()

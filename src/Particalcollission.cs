@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Particalcollission : MonoBehaviour {
 	/// <summary>
-	/// The counters are static, so every instance shares them and they persist across scene loads.
+	/// The counters are static, so every instance shares them; Start clears them for each level.
 	/// </summary>
 	public static int i = 0;
 	public static int j = 0;
@@ -16,7 +16,8 @@ public class Particalcollission : MonoBehaviour {
 	
 	void Start ()
 	{
-
+		i = 0;
+		j = 0;
 	}
 	void Update ()
 	{

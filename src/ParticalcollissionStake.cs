@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ParticalcollissionStake : MonoBehaviour {
 	/// <summary>
-	/// Static hit counters are shared by every instance and persist across scene loads.
+	/// Static hit counters are shared by every instance; Start clears them for each level.
 	/// </summary>
 	public static int i = 0;
 	public static int j = 0;
@@ -21,6 +21,8 @@ public class ParticalcollissionStake : MonoBehaviour {
 	{
 		isact1 = false;
 		isact2 = false;
+		i = 0;
+		j = 0;
 	}
 	void Update ()
 	{

@@ -7,7 +7,7 @@ public GameObject ObjectToRotate;
     public void RotateMyObject()
     {
         float val = GetComponent<Slider>().value;
-        // X tilt scales with the slider value, and Z adds 90 degrees every call.
-        ObjectToRotate.transform.Rotate(val * speed * Time.deltaTime, 0, 90);
+        // X tilt follows the slider value, and Z is set to 90 degrees.
+        ObjectToRotate.transform.eulerAngles = new Vector3(val * speed * Time.deltaTime, 0, 90);
     }
 }

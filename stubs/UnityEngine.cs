@@ -110,7 +110,6 @@ namespace UnityEngine
 		}
 		public void Translate(Vector3 translation) { localPosition = localPosition + translation; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Rotate(float x, float y, float z) { eulerAngles = eulerAngles + new Vector3(x, y, z); }
 		public Transform FindChild(string name)
 		{
 			var child = Engine.objects.FirstOrDefault(o => o.transform.parent == this && o.name == name);

@@ -225,6 +225,11 @@ public class JobTests
 		playerhealth.playerhlth = 0;
 		Host.Step();
 		Assert.False(b.states.butttons.activeSelf);
+
+		Host.Button("AnimChangeBtn");
+		Host.Button("Restart");
+		Steps(10);
+		Assert.Equal(100f, playerhealth.playerhlth, 3);
 	}
 
 	[Fact]
@@ -284,25 +289,43 @@ public class JobTests
 		Host.Hit("DestroyFire1", 500);
 		Assert.Equal(0, fire1.minSize + fire1.maxSize);
 		Assert.False(b.states.butttons.activeSelf);
+
+		Host.Button("Restart");
+		Host.Button("AnimChangeBtn");
+		Host.Hit("DestroyFire1", 1);
+		Host.Hit("DestroyFire2", 1);
+		Assert.Equal(15, Object.FindObjectOfType<Particalcollission>().Fire2.GetComponent<EllipsoidParticleEmitter>().minSize);
+		Assert.True(Object.FindObjectOfType<GAMEStates>().butttons.activeSelf);
 	}
 
 	[Fact]
 	public void StakeFinishesOnlyWhenBothFiresAreOut()
 	{
-		Load("Level1");
-		var water = Object.FindObjectOfType<ButtonScripts>().Gasobj.GetComponent<Particalcollission>();
-		var stake = new GameObject("Stake").AddComponent<ParticalcollissionStake>();
-		stake.Fire1 = water.Fire1;
-		stake.Fire2 = water.Fire2;
-		stake.states = water.states;
-		Host.Step();
-		for (int i = 0; i < 1000; i++) stake.gameObject.SendMessage("OnParticleCollision", water.Fire1);
+		ParticalcollissionStake Stake()
+		{
+			Load("Level1");
+			var water = Object.FindObjectOfType<ButtonScripts>().Gasobj.GetComponent<Particalcollission>();
+			var s = new GameObject("Stake").AddComponent<ParticalcollissionStake>();
+			s.Fire1 = water.Fire1;
+			s.Fire2 = water.Fire2;
+			s.states = water.states;
+			Host.Step();
+			return s;
+		}
+		var stake = Stake();
+		for (int i = 0; i < 1000; i++) stake.gameObject.SendMessage("OnParticleCollision", stake.Fire1);
 		Host.Step();
 		Assert.True(stake.states.butttons.activeSelf);
-		for (int i = 0; i < 1000; i++) stake.gameObject.SendMessage("OnParticleCollision", water.Fire2);
+		for (int i = 0; i < 1000; i++) stake.gameObject.SendMessage("OnParticleCollision", stake.Fire2);
 		Host.Step();
 		Assert.Equal(0, stake.Fire2.GetComponent<EllipsoidParticleEmitter>().maxSize);
 		Assert.False(stake.states.butttons.activeSelf);
+
+		stake = Stake();
+		stake.gameObject.SendMessage("OnParticleCollision", stake.Fire1);
+		stake.gameObject.SendMessage("OnParticleCollision", stake.Fire2);
+		Host.Step();
+		Assert.True(stake.states.butttons.activeSelf);
 	}
 
 	static GameObject Passenger<T>(GameObject bus, GameObject stop) where T : Component, new()
@@ -422,6 +445,12 @@ public class JobTests
 		slider.SendMessage("RotateMyObject");
 		var angles = rotate.ObjectToRotate.transform.eulerAngles;
 		Assert.Equal(3f / 60, angles.x, 5);
+		Assert.Equal(90, angles.z);
+		slider.GetComponent<Slider>().value = 1;
+		slider.SendMessage("RotateMyObject");
+		slider.SendMessage("RotateMyObject");
+		angles = rotate.ObjectToRotate.transform.eulerAngles;
+		Assert.Equal(1f / 60, angles.x, 5);
 		Assert.Equal(90, angles.z);
 	}
 }
