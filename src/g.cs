@@ -7,7 +7,7 @@ public GameObject ObjectToRotate;
     public void RotateMyObject()
     {
         float val = GetComponent<Slider>().value;
-        // X tilt follows the slider value, and Z is set to 90 degrees.
-        ObjectToRotate.transform.eulerAngles = new Vector3(val * speed * Time.deltaTime, 0, 90);
+        // X tilt follows the slider value (not the frame time), and Z is set to 90 degrees.
+        ObjectToRotate.transform.eulerAngles = new Vector3(val * speed, 0, 90);
     }
 }

@@ -444,13 +444,13 @@ public class JobTests
 		rotate.ObjectToRotate = new GameObject("Ladder");
 		slider.SendMessage("RotateMyObject");
 		var angles = rotate.ObjectToRotate.transform.eulerAngles;
-		Assert.Equal(3f / 60, angles.x, 5);
+		Assert.Equal(3, angles.x);
 		Assert.Equal(90, angles.z);
 		slider.GetComponent<Slider>().value = 1;
 		slider.SendMessage("RotateMyObject");
 		slider.SendMessage("RotateMyObject");
 		angles = rotate.ObjectToRotate.transform.eulerAngles;
-		Assert.Equal(1f / 60, angles.x, 5);
+		Assert.Equal(1, angles.x);
 		Assert.Equal(90, angles.z);
 	}
 }
