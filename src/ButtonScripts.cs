@@ -53,7 +53,7 @@ public class ButtonScripts : MonoBehaviour
 	public void Next ()
 	{
 		// Static fields survive a scene load, so the pause flag is cleared before loading.
-		states.GetComponent<GAMEStates>().resetvalue();
+		states.resetvalue();
 		
 		// Loads the scene at the next build index after the current one.
 		Application.LoadLevel(Application.loadedLevel + 1);
@@ -62,14 +62,14 @@ public class ButtonScripts : MonoBehaviour
 	
 	public void Menu ()
 	{
-		states.GetComponent<GAMEStates>().resetvalue();
+		states.resetvalue();
 		Application.LoadLevel("MainMenu");
 		
 	}
 	
 	public void Restart ()
 	{
-		states.GetComponent<GAMEStates>().resetvalue();
+		states.resetvalue();
 		
 		loading.SetActive(true);
 

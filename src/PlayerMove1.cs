@@ -27,7 +27,7 @@ public class PlayerMove1 : MonoBehaviour {
 	void Update () {
 		if (CFInput.GetKey(KeyCode.P))
 		{
-			player1.runtimeAnimatorController = Walk as RuntimeAnimatorController;
+			player1.runtimeAnimatorController = Walk;
 	     
 			
 			// Moves 5 units per second along local forward; at 60 fps that is about 0.083 units
@@ -43,7 +43,7 @@ public class PlayerMove1 : MonoBehaviour {
 
 		} else {
 			// Reassigned on every frame the key is up.
-			player1.runtimeAnimatorController = FireStand as RuntimeAnimatorController;
+			player1.runtimeAnimatorController = FireStand;
 
 	}
 
