@@ -15,7 +15,7 @@ public class ButtonScripts : MonoBehaviour
 	public GameObject cntrolfrick;
 	public GameObject loading;
 
-	int a;
+	int presses;
 	public static bool isParent;
 	public static bool NullisParent;
 
@@ -120,8 +120,8 @@ public class ButtonScripts : MonoBehaviour
 	/// </summary>
 	public void AnimChangeBtn()
 	{
-		a++;
-		if (a == 1) 
+		presses++;
+		if (presses == 1) 
 		{
 			IsBtnClicked =true;
 			player1.GetComponent<PlayerGas> ().enabled = true;
@@ -133,7 +133,7 @@ public class ButtonScripts : MonoBehaviour
 			Cam1.SetActive (false);
 			Cam2.SetActive (true);
 		}
-		else if (a == 2)
+		else if (presses == 2)
 		{
 
 			IsNotClicked =true;
@@ -149,7 +149,7 @@ public class ButtonScripts : MonoBehaviour
 			Cam1.SetActive (true);
 			Cam2.SetActive (false);
 
-			a = 0;
+			presses = 0;
 		}
 		
 		

@@ -8,15 +8,15 @@ public class LevelsScript : MonoBehaviour {
 	
 	void Start ()
 	{
-		int temp;
+		int highestCompleted;
 		
 		// "opl" reads 0 if it was never saved, so levels[0] is always unlocked. The loop is
-		// inclusive: 3 unlocks levels[0] through levels[3]. This needs more than temp entries in
+		// inclusive: 3 unlocks levels[0] through levels[3]. This needs more than highestCompleted entries in
 		// levels.
-		temp = PlayerPrefs.GetInt("opl");
+		highestCompleted = PlayerPrefs.GetInt("opl");
 		
 		
-		for (int i = 0; i <= temp; i++) {
+		for (int i = 0; i <= highestCompleted; i++) {
 			// Setting the sprite to transparent and enabling the collider unlocks a button. Locked
 			// buttons keep their collider off, so the raycast never hits them.
 			levels[i].GetComponent<SpriteRenderer>().color = new Color(0,0,0,0);
@@ -137,18 +137,18 @@ public class LevelsScript : MonoBehaviour {
 	}
 
 
-	void ButtonSelector(string go, bool a)
+	void ButtonSelector(string buttonName, bool pressed)
 	{
 		{
-			SpriteRenderer temp = GameObject.Find (go).GetComponent<SpriteRenderer>();
+			SpriteRenderer sprite = GameObject.Find (buttonName).GetComponent<SpriteRenderer>();
 
-			if (a)
+			if (pressed)
 			{
-				temp.color =Color.gray;
+				sprite.color =Color.gray;
 			}
 			else
 			{
-				temp.color = Color.white;
+				sprite.color = Color.white;
 			}
 
 
