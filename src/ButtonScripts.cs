@@ -83,9 +83,9 @@ public class ButtonScripts : MonoBehaviour
 		
 		AdController.loadAd();
 
-		// The controls to hide depend on isssplayer: the on-foot controls when it is true,
+		// The controls to hide depend on isOnFoot: the on-foot controls when it is true,
 		// RccCanvas otherwise. Resume mirrors this.
-		if(ReachedPoint.isssplayer)
+		if(ReachedPoint.isOnFoot)
 		{
 			cntrolfrick.SetActive(false);
 			WaterBtn.SetActive(false);
@@ -101,7 +101,7 @@ public class ButtonScripts : MonoBehaviour
 	
 	public void Resume()
 	{
-		if(ReachedPoint.isssplayer)
+		if(ReachedPoint.isOnFoot)
 		{
 			cntrolfrick.SetActive(true);
 			WaterBtn.SetActive(true);

@@ -4,8 +4,8 @@ public class Particalcollission : MonoBehaviour {
 	/// <summary>
 	/// The counters are static, so every instance shares them; Start clears them for each level.
 	/// </summary>
-	public static int i = 0;
-	public static int j = 0;
+	public static int fire1Hits = 0;
+	public static int fire2Hits = 0;
 	public static int k = 0;
 	public static int f = 0;
 	
@@ -16,8 +16,8 @@ public class Particalcollission : MonoBehaviour {
 	
 	void Start ()
 	{
-		i = 0;
-		j = 0;
+		fire1Hits = 0;
+		fire2Hits = 0;
 	}
 	void Update ()
 	{
@@ -28,14 +28,14 @@ public class Particalcollission : MonoBehaviour {
 	{
 		if (other.tag == "DestroyFire1")
 		{
-			i++;
+			fire1Hits++;
 			// 500 hits shrink the fire, and 1000 hide it. Only Fire1 going out completes the
 			// level.
-			if( i >= 500)
+			if( fire1Hits >= 500)
 			{
 				Fire1.GetComponent<EllipsoidParticleEmitter>().minSize = 10;
 			}	
-			if(i >= 1000)
+			if(fire1Hits >= 1000)
 			{	
 				Fire1.GetComponent<EllipsoidParticleEmitter>().minSize = 0;
 				Fire1.GetComponent<EllipsoidParticleEmitter>().maxSize = 0;
@@ -43,22 +43,22 @@ public class Particalcollission : MonoBehaviour {
 				
 			}
 			
-			print (i);	
+			print (fire1Hits);	
 		}
 		if(other.tag =="DestroyFire2")
 		{
-			j++;
-			if( j >= 500)
+			fire2Hits++;
+			if( fire2Hits >= 500)
 			{
 				Fire2.GetComponent<EllipsoidParticleEmitter>().minSize = 10;
 			}
-			if(j >= 1000)
+			if(fire2Hits >= 1000)
 			{	
 				Fire2.GetComponent<EllipsoidParticleEmitter>().minSize = 0;
 				Fire2.GetComponent<EllipsoidParticleEmitter>().maxSize = 0;
 			}
 			
-			print (j);	
+			print (fire2Hits);	
 		}
 		
 	} 

@@ -4,8 +4,8 @@ public class ParticalcollissionStake : MonoBehaviour {
 	/// <summary>
 	/// Static hit counters are shared by every instance; Start clears them for each level.
 	/// </summary>
-	public static int i = 0;
-	public static int j = 0;
+	public static int fire1Hits = 0;
+	public static int fire2Hits = 0;
 	public static int k = 0;
 	public static int f = 0;
 	
@@ -21,8 +21,8 @@ public class ParticalcollissionStake : MonoBehaviour {
 	{
 		isact1 = false;
 		isact2 = false;
-		i = 0;
-		j = 0;
+		fire1Hits = 0;
+		fire2Hits = 0;
 	}
 	void Update ()
 	{
@@ -39,13 +39,13 @@ public class ParticalcollissionStake : MonoBehaviour {
 	{
 		if (other.tag == "DestroyFire1")
 		{
-			i++;
+			fire1Hits++;
 			// 500 hits shrink the fire, and 1000 hide it and mark it as out.
-			if( i >= 500)
+			if( fire1Hits >= 500)
 			{
 				Fire1.GetComponent<EllipsoidParticleEmitter>().minSize = 10;
 			}	
-			if(i >= 1000)
+			if(fire1Hits >= 1000)
 			{	
 				Fire1.GetComponent<EllipsoidParticleEmitter>().minSize = 0;
 				Fire1.GetComponent<EllipsoidParticleEmitter>().maxSize = 0;
@@ -53,16 +53,16 @@ public class ParticalcollissionStake : MonoBehaviour {
 				isact1 =true;
 			}
 			
-			print (i);	
+			print (fire1Hits);	
 		}
 		if(other.tag =="DestroyFire2")
 		{
-			j++;
-			if( j >= 500)
+			fire2Hits++;
+			if( fire2Hits >= 500)
 			{
 				Fire2.GetComponent<EllipsoidParticleEmitter>().minSize = 10;
 			}
-			if(j >= 1000)
+			if(fire2Hits >= 1000)
 			{	
 				Fire2.GetComponent<EllipsoidParticleEmitter>().minSize = 0;
 				Fire2.GetComponent<EllipsoidParticleEmitter>().maxSize = 0;
@@ -70,7 +70,7 @@ public class ParticalcollissionStake : MonoBehaviour {
 				isact2 =true;
 			}
 			
-			print (j);	
+			print (fire2Hits);	
 		}
 		
 	} 

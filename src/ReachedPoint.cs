@@ -11,10 +11,10 @@ public class ReachedPoint : MonoBehaviour {
 	public GameObject CCbootcam;
 	public GameObject Point;
 	public Transform Playerd;
-	public static bool isssplayer;
+	public static bool isOnFoot;
 
 	void Start () {
-		isssplayer = false;
+		isOnFoot = false;
 	
 	}
 	
@@ -52,7 +52,7 @@ public class ReachedPoint : MonoBehaviour {
 			// Kinematic stops physics from moving the truck once the drive ends.
 			TruckPlayer.GetComponent<Rigidbody> ().isKinematic = true;
 			Point.SetActive (false);
-			isssplayer = true;
+			isOnFoot = true;
 			// Unparenting keeps Playerd's world position.
 			Playerd.parent = null;
 			print ("Col");

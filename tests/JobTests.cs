@@ -127,7 +127,7 @@ public class JobTests
 		Assert.False(b.PausePanel.activeSelf);
 		Assert.True(b.RccCanvas.activeSelf);
 
-		ReachedPoint.isssplayer = true;
+		ReachedPoint.isOnFoot = true;
 		Host.Button("Pause");
 		Assert.False(b.cntrolfrick.activeSelf || b.WaterBtn.activeSelf || b.JoyStick.activeSelf);
 		Assert.True(b.RccCanvas.activeSelf);
@@ -403,7 +403,7 @@ public class JobTests
 		truck.transform.Translate(5, 0, 0);
 		Assert.False(reached.canvas.activeSelf || reached.cam.activeSelf || reached.Point.activeSelf);
 		Assert.True(reached.Player.activeSelf && reached.WaterBtn.activeSelf && reached.joyStick.activeSelf && reached.CCbootcam.activeSelf);
-		Assert.True(body.isKinematic && ReachedPoint.isssplayer);
+		Assert.True(body.isKinematic && ReachedPoint.isOnFoot);
 		Assert.Null(driver.transform.parent);
 		Assert.Equal(new Vector3(3, 0, 7), driver.transform.position);
 		Assert.Equal(0, panel.alpha);
