@@ -1,4 +1,4 @@
-// One test for each job in JOBS.md, then the rules it rests on, driven as the host drives the scripts.
+// One test for each thing the game does, then the rules it rests on, driven as the host drives the scripts.
 using System;
 using System.IO;
 using System.Linq;
@@ -10,10 +10,10 @@ using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
 	// An empty scene, with the scripts' static fields and PlayerPrefs as a fresh run has them.
-	public JobTests()
+	public GameTests()
 	{
 		Engine.objects.Clear();
 		Engine.sceneBuilder = Host.Build;
